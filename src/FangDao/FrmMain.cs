@@ -1,0 +1,12 @@
+using System.Windows.Forms;
+
+namespace FangDao
+{
+    public partial class FrmMain : Form
+    {
+        public FrmMain()
+        {
+            InitializeComponent();
+        }
+    }
+}
