@@ -42,6 +42,8 @@ namespace FangDao
             this.lblMsg = new System.Windows.Forms.Label();
             this.lblResult = new System.Windows.Forms.Label();
             this.txtResult = new System.Windows.Forms.TextBox();
+            this.lblLanguage = new System.Windows.Forms.Label();
+            this.cmbLanguage = new System.Windows.Forms.ComboBox();
             this.gridvwLog = new System.Windows.Forms.DataGridView();
             this.colTime = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.colDirection = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -150,6 +152,21 @@ namespace FangDao
             this.txtResult.Multiline = true;
             this.txtResult.ReadOnly = true;
             // 
+            // lblLanguage
+            // 
+            this.lblLanguage.AutoSize = true;
+            this.lblLanguage.Location = new System.Drawing.Point(620, 15);
+            this.lblLanguage.Name = "lblLanguage";
+            this.lblLanguage.Text = "语言";
+            // 
+            // cmbLanguage
+            // 
+            this.cmbLanguage.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cmbLanguage.Location = new System.Drawing.Point(680, 12);
+            this.cmbLanguage.Name = "cmbLanguage";
+            this.cmbLanguage.Size = new System.Drawing.Size(70, 20);
+            this.cmbLanguage.SelectedIndexChanged += new System.EventHandler(this.cmbLanguage_SelectedIndexChanged);
+            // 
             // gridvwLog
             // 
             this.gridvwLog.AllowUserToAddRows = false;
@@ -171,36 +188,42 @@ namespace FangDao
             // 
             this.colTime.HeaderText = "时间";
             this.colTime.Name = "colTime";
+            this.colTime.Tag = "10";
             this.colTime.Width = 130;
             // 
             // colDirection
             // 
             this.colDirection.HeaderText = "方向";
             this.colDirection.Name = "colDirection";
+            this.colDirection.Tag = "11";
             this.colDirection.Width = 50;
             // 
             // colAdr
             // 
             this.colAdr.HeaderText = "地址";
             this.colAdr.Name = "colAdr";
+            this.colAdr.Tag = "12";
             this.colAdr.Width = 50;
             // 
             // colCid2
             // 
             this.colCid2.HeaderText = "CID2";
             this.colCid2.Name = "colCid2";
+            this.colCid2.Tag = "13";
             this.colCid2.Width = 50;
             // 
             // colHex
             // 
             this.colHex.HeaderText = "数据（十六进制）";
             this.colHex.Name = "colHex";
+            this.colHex.Tag = "14";
             this.colHex.Width = 250;
             // 
             // colAscii
             // 
             this.colAscii.HeaderText = "数据（ASCII）";
             this.colAscii.Name = "colAscii";
+            this.colAscii.Tag = "15";
             this.colAscii.Width = 180;
             // 
             // FrmMain
@@ -209,6 +232,8 @@ namespace FangDao
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(762, 477);
             this.Controls.Add(this.gridvwLog);
+            this.Controls.Add(this.cmbLanguage);
+            this.Controls.Add(this.lblLanguage);
             this.Controls.Add(this.txtResult);
             this.Controls.Add(this.lblResult);
             this.Controls.Add(this.lblMsg);
@@ -248,6 +273,8 @@ namespace FangDao
         private System.Windows.Forms.Label lblMsg;
         private System.Windows.Forms.Label lblResult;
         private System.Windows.Forms.TextBox txtResult;
+        private System.Windows.Forms.Label lblLanguage;
+        private System.Windows.Forms.ComboBox cmbLanguage;
         private System.Windows.Forms.DataGridView gridvwLog;
         private System.Windows.Forms.DataGridViewTextBoxColumn colTime;
         private System.Windows.Forms.DataGridViewTextBoxColumn colDirection;

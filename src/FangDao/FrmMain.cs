@@ -41,6 +41,19 @@ namespace FangDao
                 UiMethod.ComboxItemAdd(cmbCmd, cmd);
             }
             UiMethod.SetComboxSelected(cmbCmd, 0);
+            LanguagePack.LoadLanguagePack(LanguagePack.SystemLanguage);
+            UiMethod.ComboxItemAddRange(cmbLanguage, LanguagePack.LanguageNameList.ToArray());
+            UiMethod.SetComboBoxItem(cmbLanguage, LanguagePack.LanguageNameList.Contains(LanguagePack.SystemLanguage)
+                ? LanguagePack.SystemLanguage : LanguagePack.LanguageNameList[0]);
+        }
+
+        /// <summary>
+        /// 切换语言：载入所选语言并更新界面
+        /// </summary>
+        private void cmbLanguage_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            LanguagePack.LoadLanguagePack(UiMethod.GetComboxSelectedItem(cmbLanguage));
+            LanguagePack.LanguageShowToUi(this, Controls);
         }
         #endregion
 
@@ -53,13 +66,13 @@ namespace FangDao
             byte[] info;
             if (port == "")
             {
-                UiMethod.SetControlText(lblMsg, "请选择或输入串口");
+                UiMethod.SetControlText(lblMsg, LanguagePack.GetLanguageText(101));
                 return;
             }
             if (!byte.TryParse(txtAdr.Text.Trim(), out adr) || !int.TryParse(cmbBaud.Text.Trim(), out baud)
                 || (info = HexToBytes(txtData.Text)) == null)
             {
-                UiMethod.SetControlText(lblMsg, "地址、波特率须为数字，数据须为十六进制");
+                UiMethod.SetControlText(lblMsg, LanguagePack.GetLanguageText(102));
                 return;
             }
             var frame = new FrameInfo
@@ -87,7 +100,7 @@ namespace FangDao
             }
             catch (Exception)
             {
-                UiMethod.SetControlText(lblMsg, "串口无法打开：" + port);
+                UiMethod.SetControlText(lblMsg, LanguagePack.GetLanguageText(103) + port);
                 UiMethod.SetControlEnabled(btnSend, true);
                 return;
             }
@@ -126,7 +139,7 @@ namespace FangDao
         /// </summary>
         private static ResponseInfo GetResponse(byte[] data)
         {
-            var response = new ResponseInfo { Result = EnumObj.RequestResult.TimeOut, Msg = "超时无应答" };
+            var response = new ResponseInfo { Result = EnumObj.RequestResult.TimeOut, Msg = LanguagePack.GetLanguageText(104) };
             if (data.Length == 0 || data[data.Length - 1] != 0x0D)
             {
                 return response;
@@ -135,16 +148,16 @@ namespace FangDao
             string rtn = data.Length < 18 ? "" : Encoding.ASCII.GetString(data, 7, 2);
             if (rtn == "" || !CommonMethod.ChkResponseData(data))
             {
-                response.Msg = "应答校验错误";
+                response.Msg = LanguagePack.GetLanguageText(105);
             }
             else if (rtn != "00")
             {
-                response.Msg = "应答异常，RTN=" + rtn;
+                response.Msg = LanguagePack.GetLanguageText(106) + rtn;
             }
             else
             {
                 response.Result = EnumObj.RequestResult.Success;
-                response.Msg = "成功";
+                response.Msg = LanguagePack.GetLanguageText(107);
                 response.RecContentBytes = new List<byte>(HexToBytes(Encoding.ASCII.GetString(data, 13, data.Length - 18)) ?? new byte[0]);
             }
             return response;

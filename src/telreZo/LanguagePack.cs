@@ -27,7 +27,7 @@ namespace telreZo
         /// 可用语言集合
         /// </summary>
         public static List<string> LanguageNameList = new List<string>();
-        private readonly static string LanguageFilePath = AppDomain.CurrentDomain.BaseDirectory + @"Config\Language\Language.xls";
+        private readonly static string LanguageFilePath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Config", "Language", "Language.xls");
         #region 系统语言
         /// <summary>
         /// 系统语言-窗体UI
@@ -220,7 +220,7 @@ namespace telreZo
         }
         public static TextLanguageEntity GetLanguageEntityById(double id, string chineseDescription = null)
         {
-            return MessageLanguagePack.Find(t => t.Id == id);
+            return MessageLanguagePack.Find(t => t.Id == id) ?? ControlLanguagePack.Find(t => t.Id == id);
         }
         #endregion
     }

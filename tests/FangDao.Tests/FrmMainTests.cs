@@ -22,6 +22,17 @@ namespace FangDao.Tests
         }
 
         /// <summary>
+        /// 如 Program 般创建并显示主窗体，再选定语言
+        /// </summary>
+        private static FrmMain Open(string language)
+        {
+            var form = new FrmMain();
+            form.Show();
+            Find<ComboBox>(form, "cmbLanguage").SelectedItem = language;
+            return form;
+        }
+
+        /// <summary>
         /// 如用户般填写并点击发送，等到发送按钮恢复
         /// </summary>
         private static void Send(Form form, string port, string adr, EnumObj.Command cmd)
@@ -42,9 +53,8 @@ namespace FangDao.Tests
         [Fact]
         public void BarCodeOfEachAddressIsShownAndEachFrameLogged()
         {
-            using (var form = new FrmMain())
+            using (var form = Open("中文"))
             {
-                form.Show();
                 var grid = Find<DataGridView>(form, "gridvwLog");
                 Send(form, Port, "1", EnumObj.Command.GetBarCode);
                 Assert.Contains("ZRBMS0001", Find<TextBox>(form, "txtResult").Text);
@@ -59,9 +69,8 @@ namespace FangDao.Tests
         [Fact]
         public void AnAddressWithNoPackTimesOut()
         {
-            using (var form = new FrmMain())
+            using (var form = Open("中文"))
             {
-                form.Show();
                 Send(form, Port, "5", EnumObj.Command.GetVersionInfo);
                 Assert.Equal("超时无应答", Find<Label>(form, "lblMsg").Text);
             }
@@ -70,9 +79,8 @@ namespace FangDao.Tests
         [Fact]
         public void NoPortOrNoNumberSendsNothing()
         {
-            using (var form = new FrmMain())
+            using (var form = Open("中文"))
             {
-                form.Show();
                 Send(form, "", "1", EnumObj.Command.GetVersionInfo);
                 Assert.Equal("请选择或输入串口", Find<Label>(form, "lblMsg").Text);
                 Send(form, Port, "x", EnumObj.Command.GetVersionInfo);
@@ -84,14 +92,37 @@ namespace FangDao.Tests
         }
 
         [Fact]
+        public void SwitchingLanguageTranslatesTheWindowEveryTime()
+        {
+            using (var form = Open("English"))
+            {
+                var cmbLanguage = Find<ComboBox>(form, "cmbLanguage");
+                Assert.Equal(new object[] { "中文", "English" }, cmbLanguage.Items.Cast<object>());
+                AssertTexts(form, "FangDao Anti-theft", "Send", "Time");
+                cmbLanguage.SelectedItem = "中文";
+                AssertTexts(form, "防盗", "发送", "时间");
+                cmbLanguage.SelectedItem = "English";
+                AssertTexts(form, "FangDao Anti-theft", "Send", "Time");
+                Send(form, "", "1", EnumObj.Command.GetVersionInfo);
+                Assert.Equal("Choose or type a port", Find<Label>(form, "lblMsg").Text);
+            }
+        }
+
+        private static void AssertTexts(Form form, string title, string send, string timeHeader)
+        {
+            Assert.Equal(title, form.Text);
+            Assert.Equal(send, Find<Button>(form, "btnSend").Text);
+            Assert.Equal(timeHeader, Find<DataGridView>(form, "gridvwLog").Columns[0].HeaderText);
+        }
+
+        [Fact]
         public void RunningLogIsEncryptedWhenIsNeedSK()
         {
             CommonMethod.IsNeedSK = true;
             try
             {
-                using (var form = new FrmMain())
+                using (var form = Open("中文"))
                 {
-                    form.Show();
                     Send(form, Port, "1", EnumObj.Command.GetPackCount);
                     string line = File.ReadAllLines(FrmMain.RunningLogPath).Last();
                     string plain = Encryption.Instance.DecryptDES(line, FrmMain.RunningLogKey);
