@@ -108,17 +108,18 @@ namespace FangDao
             using (serial)
             {
                 byte[] send = frame.SendBytes();
-                serial.Write(send, 0, send.Length);
-                AddLog(new RecOrSend { Direction = "发送", Adr = frame.Adr, Cid2 = frame.Cmd, AllSendBytes = send });
-                DateTime end = DateTime.Now.AddSeconds(1);
                 try
                 {
-                    while (DateTime.Now < end && (rec.Count == 0 || rec[rec.Count - 1] != 0x0D))
+                    serial.Write(send, 0, send.Length);
+                    AddLog(new RecOrSend { Direction = "发送", Adr = frame.Adr, Cid2 = frame.Cmd, AllSendBytes = send });
+                    DateTime end = DateTime.Now.AddSeconds(1);
+                    int b;
+                    while (DateTime.Now < end && (rec.Count == 0 || rec[rec.Count - 1] != 0x0D) && (b = serial.ReadByte()) != -1)
                     {
-                        rec.Add((byte)serial.ReadByte());
+                        rec.Add((byte)b);
                     }
                 }
-                catch (TimeoutException)
+                catch (Exception ex) when (ex is TimeoutException || ex is IOException || ex is InvalidOperationException)
                 {
                 }
             }

@@ -87,8 +87,8 @@ namespace telreZo
                 var model = new TextLanguageEntity()
                 {
                     LanguageName = LanguageName,
-                    Id = double.Parse(row.GetCell(0).NumericCellValue + ""),
-                    TextType = row.GetCell(1).StringCellValue ?? "",
+                    Id = cellText,
+                    TextType = row.GetCell(1) + "",
                     ControlName = (row.GetCell(2) + "").StartsWith("--") ? "" : (row.GetCell(2) + ""),
                     Description = (row.GetCell(3) + "").StartsWith("--") ? "" : (row.GetCell(3) + ""),
                     Text = (row.GetCell(CellIdexByLanguageNAme) + "").StartsWith("--") ? "" : (row.GetCell(CellIdexByLanguageNAme) + ""),

@@ -1,8 +1,10 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
+using NPOI.HSSF.UserModel;
 using telreZo;
 using Xunit;
 using ZenriRen;
@@ -77,6 +79,23 @@ namespace FangDao.Tests
         }
 
         [Fact]
+        public void APortThatHangsUpEndsTheQuery()
+        {
+            const string port = "/tmp/ttyHangUp";
+            using (Process.Start("socat", "PTY,link=" + port + ",raw,echo=0 SYSTEM:\"head -c 1 >/dev/null\""))
+            using (var form = Open("中文"))
+            {
+                for (int i = 0; i < 50 && !File.Exists(port); i++)
+                {
+                    Thread.Sleep(100);
+                }
+                Send(form, port, "1", EnumObj.Command.GetVersionInfo);
+                Assert.Equal("超时无应答", Find<Label>(form, "lblMsg").Text);
+                Assert.True(Find<Button>(form, "btnSend").Enabled);
+            }
+        }
+
+        [Fact]
         public void NoPortOrNoNumberSendsNothing()
         {
             using (var form = Open("中文"))
@@ -105,6 +124,40 @@ namespace FangDao.Tests
                 AssertTexts(form, "FangDao Anti-theft", "Send", "Time");
                 Send(form, "", "1", EnumObj.Command.GetVersionInfo);
                 Assert.Equal("Choose or type a port", Find<Label>(form, "lblMsg").Text);
+            }
+        }
+
+        [Fact]
+        public void IdsTypedAsTextAndRowsWithNoTypeDoNotStopTheLanguagePack()
+        {
+            string path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Config", "Language", "Language.xls");
+            byte[] shipped = File.ReadAllBytes(path);
+            try
+            {
+                HSSFWorkbook book;
+                using (var stream = File.OpenRead(path))
+                {
+                    book = new HSSFWorkbook(stream);
+                }
+                var sheet = book.GetSheetAt(0);
+                sheet.GetRow(1).GetCell(0).SetCellValue("1");
+                sheet.CreateRow(sheet.LastRowNum + 1).CreateCell(0).SetCellValue(200);
+                var row = sheet.CreateRow(sheet.LastRowNum + 1);
+                row.CreateCell(0).SetCellValue(201);
+                row.CreateCell(1).SetCellValue(1);
+                using (var stream = File.Create(path))
+                {
+                    book.Write(stream);
+                }
+                using (var form = Open("English"))
+                {
+                    Assert.Equal("FangDao Anti-theft", form.Text);
+                    Assert.Equal("FangDao Anti-theft", LanguagePack.GetLanguageText(1));
+                }
+            }
+            finally
+            {
+                File.WriteAllBytes(path, shipped);
             }
         }
 
