@@ -52,23 +52,23 @@ namespace telreZo
             LanguageNameList.Clear();
             var stream = new FileStream(LanguageFilePath, FileMode.Open, FileAccess.Read);
             var excelData = new HSSFWorkbook(stream);
-            var t = excelData.GetSheetAt(0);
-            var RowMaxCount = t.LastRowNum;
-            int CellIdexByLanguageNAme = -1;
-            var hrdCell = t.GetRow(0);
-            int itmCnt = hrdCell.LastCellNum;
+            var sheet = excelData.GetSheetAt(0);
+            var lastRowNum = sheet.LastRowNum;
+            int languageCellIndex = -1;
+            var headerRow = sheet.GetRow(0);
+            int headerCellCount = headerRow.LastCellNum;
             #region//获取所有语言列
-            for (int i = 0; i < itmCnt; i++)
+            for (int i = 0; i < headerCellCount; i++)
             {
-                var hrdcel = hrdCell.GetCell(i);
-                if (hrdcel == null)
+                var headerCell = headerRow.GetCell(i);
+                if (headerCell == null)
                 { continue; }
-                string header = hrdcel + "";
+                string header = headerCell + "";
                 if (string.IsNullOrEmpty(header))
                 { continue; }
                 if (header == LanguageName)
                 {
-                    CellIdexByLanguageNAme = i;
+                    languageCellIndex = i;
                 }
                 if (i > 3)
                 {
@@ -78,20 +78,20 @@ namespace telreZo
             }
             #endregion
             #region//从第二行开始读取，获取保存的的语言
-            for (int i = 1; i <= RowMaxCount; i++)
+            for (int i = 1; i <= lastRowNum; i++)
             {
-                var row = t.GetRow(i);
-                double cellText;
-                if (row == null || !double.TryParse(row.GetCell(0) + "", out cellText))
+                var row = sheet.GetRow(i);
+                double id;
+                if (row == null || !double.TryParse(row.GetCell(0) + "", out id))
                 { continue; }
                 var model = new TextLanguageEntity()
                 {
                     LanguageName = LanguageName,
-                    Id = cellText,
+                    Id = id,
                     TextType = row.GetCell(1) + "",
                     ControlName = (row.GetCell(2) + "").StartsWith("--") ? "" : (row.GetCell(2) + ""),
                     Description = (row.GetCell(3) + "").StartsWith("--") ? "" : (row.GetCell(3) + ""),
-                    Text = (row.GetCell(CellIdexByLanguageNAme) + "").StartsWith("--") ? "" : (row.GetCell(CellIdexByLanguageNAme) + ""),
+                    Text = (row.GetCell(languageCellIndex) + "").StartsWith("--") ? "" : (row.GetCell(languageCellIndex) + ""),
                 };
                 if (model.TextType.ToLower().Contains("controltext"))
                 {
@@ -134,8 +134,7 @@ namespace telreZo
                 }
                 else
                 {
-                    var control1 = control;
-                    var result = ControlLanguagePack.Find(l => l.ControlName.Replace(atForm.Name + ".", "") == control1.Name);
+                    var result = ControlLanguagePack.Find(l => l.ControlName.Replace(atForm.Name + ".", "") == control.Name);
                     if (result != null)
                     {
                         UiMethod.SetControlText(control, result.Text);
@@ -166,8 +165,7 @@ namespace telreZo
             if (ctrl != null &&ctrl.InvokeRequired)
             {
                 GetLanguageTextCallBack d = new GetLanguageTextCallBack(GetLanguageText);
-                object text = ctrl.Invoke(d, new object[] { id, chineseDescription, ctrl });
-                return (string)text;
+                return (string)ctrl.Invoke(d, new object[] { id, chineseDescription, ctrl });
             }
             //datagridview表头声明语言包
             if (ctrl is DataGridView)
@@ -182,15 +180,15 @@ namespace telreZo
                     var fresult = GetLanguageEntityById(controlTag, chineseDescription);
                     if (fresult == null)
                     { continue; }
-                    string olHeaderText = dgv.Columns[i].HeaderText ?? "";
+                    string oldHeaderText = dgv.Columns[i].HeaderText ?? "";
                     dgv.Columns[i].HeaderText = fresult.Text;
                     if (ctrl.Name == "gridvwStorageInfo")
                     {
                         System.Text.RegularExpressions.Regex r = new System.Text.RegularExpressions.Regex(@"\d+", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
-                        var num = r.Match(olHeaderText).ToString();
+                        var num = r.Match(oldHeaderText).ToString();
                         if (!string.IsNullOrEmpty(num))
                         {
-                            var substr = olHeaderText.Substring(olHeaderText.LastIndexOf(num));
+                            var substr = oldHeaderText.Substring(oldHeaderText.LastIndexOf(num));
                             dgv.Columns[i].HeaderText += substr;
                         }
                     }
