@@ -9,19 +9,18 @@ namespace ZenriRen
         /// </summary>
         public static object Copy(object o)
         {
-            Type T = o.GetType();
+            Type type = o.GetType();
 
-            System.Reflection.PropertyInfo[] pi = T.GetProperties();
-            object otemp = T.InvokeMember("", System.Reflection.BindingFlags.CreateInstance, null, o, null);
-            foreach (System.Reflection.PropertyInfo oo in pi)
+            System.Reflection.PropertyInfo[] properties = type.GetProperties();
+            object copy = type.InvokeMember("", System.Reflection.BindingFlags.CreateInstance, null, o, null);
+            foreach (System.Reflection.PropertyInfo property in properties)
             {
-                if (oo.CanWrite)
+                if (property.CanWrite)
                 {
-                    object o1 = oo.GetValue(o, null);
-                    oo.SetValue(otemp, o1, null);
+                    property.SetValue(copy, property.GetValue(o, null), null);
                 }
             }
-            return otemp;
+            return copy;
         }
     }
 }

@@ -27,9 +27,9 @@ namespace telreZo
             }
         }
         /// <summary>
-        /// 加密编码
+        /// 加密向量
         /// </summary>
-        private static byte[] Keys = { 0x01, 0x02, 0x03, 0x04, 0x05, 0x06, 0x07, 0x08 };
+        private static byte[] IV = { 0x01, 0x02, 0x03, 0x04, 0x05, 0x06, 0x07, 0x08 };
 
         /// <summary>
         /// 加密字符串
@@ -42,12 +42,11 @@ namespace telreZo
             try
             {
                 byte[] byKey = Encoding.UTF8.GetBytes(encryptKey.Substring(0, 8));
-                byte[] byIV = Keys;
 
                 byte[] inputByteArray = Encoding.UTF8.GetBytes(encryptString);
                 DESCryptoServiceProvider dcsp = new DESCryptoServiceProvider();
                 MemoryStream ms = new MemoryStream();
-                CryptoStream cs = new CryptoStream(ms, dcsp.CreateEncryptor(byKey, byIV), CryptoStreamMode.Write);
+                CryptoStream cs = new CryptoStream(ms, dcsp.CreateEncryptor(byKey, IV), CryptoStreamMode.Write);
                 cs.Write(inputByteArray, 0, inputByteArray.Length);
                 cs.FlushFinalBlock();
                 return System.Convert.ToBase64String(ms.ToArray());
@@ -69,14 +68,13 @@ namespace telreZo
             try
             {
                 byte[] byKey = Encoding.UTF8.GetBytes(decryptKey.Substring(0, 8));
-                byte[] byIV = Keys;
                 byte[] inputByteArray = Convert.FromBase64String(decryptString);
 
 
                 DESCryptoServiceProvider dcsp = new DESCryptoServiceProvider();
                 MemoryStream ms = new MemoryStream();
 
-                CryptoStream cs = new CryptoStream(ms, dcsp.CreateDecryptor(byKey, byIV), CryptoStreamMode.Write);
+                CryptoStream cs = new CryptoStream(ms, dcsp.CreateDecryptor(byKey, IV), CryptoStreamMode.Write);
                 cs.Write(inputByteArray, 0, inputByteArray.Length);
                 cs.FlushFinalBlock();
                 return System.Text.Encoding.UTF8.GetString(ms.ToArray());

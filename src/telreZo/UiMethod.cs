@@ -15,10 +15,10 @@ namespace telreZo
         {
             try
             {
-                Graphics e = fm.CreateGraphics();
-                SizeF stringSize = e.MeasureString(str, ft);
+                Graphics graphics = fm.CreateGraphics();
+                SizeF stringSize = graphics.MeasureString(str, ft);
                 int w = (int)(stringSize.Width * 1.5);
-                e.Dispose();
+                graphics.Dispose();
                 return w;
             }
             catch (Exception)
@@ -380,8 +380,7 @@ namespace telreZo
             if (ctrl.InvokeRequired)
             {
                 GetControlTagCallBack d = new GetControlTagCallBack(GetControlTag);
-                object tag = ctrl.Invoke(d, new object[] { ctrl });
-                return (string)tag;
+                return (string)ctrl.Invoke(d, new object[] { ctrl });
             }
             else
                 return ctrl.Tag + "";
@@ -398,8 +397,7 @@ namespace telreZo
             if (ctrl.InvokeRequired)
             {
                 GetComboxItemCountCallBack d = new GetComboxItemCountCallBack(GetComboxItemCount);
-                object tag = ctrl.Invoke(d, new object[] { ctrl });
-                return (int)tag;
+                return (int)ctrl.Invoke(d, new object[] { ctrl });
             }
             else
                 return ctrl.Items.Count;
@@ -416,8 +414,7 @@ namespace telreZo
             if (cmbx.InvokeRequired)
             {
                 var d = new GetComboxSelectedItemCallBack(GetComboxSelectedItem);
-                object res = cmbx.Invoke(d, new object[] { cmbx });
-                return (string)res;
+                return (string)cmbx.Invoke(d, new object[] { cmbx });
             }
             else
                 return cmbx.SelectedItem + "";
