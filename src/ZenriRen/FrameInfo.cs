@@ -79,7 +79,7 @@ namespace ZenriRen
         public bool IsMonitorBytesAllRec=false;
         private EnumObj.OperationType operationType;
         private EnumObj.PurposeType purposeType;
-        private EnumObj.CmdUseType userType;
+        private EnumObj.CmdUseType useType;
 
         public string Msg
         {
@@ -107,10 +107,10 @@ namespace ZenriRen
             set { purposeType = value; }
         }
 
-        public EnumObj.CmdUseType UserType
+        public EnumObj.CmdUseType UseType
         {
-            get { return userType; }
-            set { userType = value; }
+            get { return useType; }
+            set { useType = value; }
         }
 
         /// <summary>
